@@ -3,10 +3,10 @@
 // together and keeps the profiles in memory for as long as the program runs.
 namespace Ixtelin.Synapse3.Common
 {
+    using Ixtelin.Synapse3.Contract.Common;
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Ixtelin.Synapse3.Contract.Common;
 
     /// <summary>
     /// Stand-in for the profile client of the device service.
