@@ -6,7 +6,6 @@ namespace Ixtelin.Synapse3.Advanced.View
     using System.ComponentModel;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Data;
     using System.Windows.Input;
     using System.Windows.Threading;
 
@@ -27,9 +26,6 @@ namespace Ixtelin.Synapse3.Advanced.View
         {
             this.InitializeComponent();
             this.viewModel = new RhondaVM(this.BusyAnimation);
-            // While the list is empty the view is handed the model's own collection, which the
-            // first Add changes from a thread-pool task.
-            BindingOperations.EnableCollectionSynchronization(this.viewModel.GetProfileList, new object());
             this.viewModel.PropertyChanged += this.ViewModel_PropertyChanged;
             this.DataContext = this.viewModel;
         }

@@ -145,7 +145,12 @@ namespace Ixtelin.Synapse3.Advanced.ViewModel
                         ProfileNameLocal = profile.Name
                     };
 
-                    objRhonda.GetProfileList.Add(objProfile);
+                    // While the list is empty the view is bound to the model's own collection, so
+                    // the profile is added on the UI thread that owns the view.
+                    System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        objRhonda.GetProfileList.Add(objProfile);
+                    }));
                     // Clearing IsCallFromUI around the assignment marks this selection as made by
                     // code rather than by the user; it must be set back to true afterwards so
                     // later user clicks are treated as UI selections.
@@ -182,12 +187,12 @@ namespace Ixtelin.Synapse3.Advanced.ViewModel
 
                 profile = SelectedProfile;
 
-                if (cs.Delete(profile.DeviceProfile))
+                if (profile != null && cs.Delete(profile.DeviceProfile))
                 {
                     DeviceInfo objDeviceInfo = ApplicationSetting.GetApplicationSettingInstance().CurrentDevice;
                     Contract.Common.Profile objProfile = cs.GetActiveProfileByDeviceHandle(objDeviceInfo.Handle);
-                    // The deleted profile is removed from the local list only when the service
-                    // reports an active profile with a non-empty name.
+                    // The deleted profile is removed from the local list; when the service reports no
+                    // active profile with a non-empty name, nothing stays selected.
                     if (objProfile.Name != string.Empty)
                     {
                         // The profile the service now reports as active is selected before the
@@ -199,8 +204,14 @@ namespace Ixtelin.Synapse3.Advanced.ViewModel
                             SelectedProfile = selectedProfile;
                             objRhonda.IsCallFromUI = true;
                         }
-                        objRhonda.GetProfileList.Remove(profile);
                     }
+                    else
+                    {
+                        objRhonda.IsCallFromUI = false;
+                        SelectedProfile = null;
+                        objRhonda.IsCallFromUI = true;
+                    }
+                    objRhonda.GetProfileList.Remove(profile);
                     // Reading GetProfileList already yields a sorted copy when the list is not
                     // empty; assigning it back stores that copy in the model.
                     GetProfileList = new ObservableCollection<RhondaProfile>(GetProfileList.OrderBy(o => o.ProfileNameLocal).ToList());
@@ -239,12 +250,13 @@ namespace Ixtelin.Synapse3.Advanced.ViewModel
                 ProfileControllerClient cs = new ProfileControllerClient();
 
                 profile = SelectedProfile;
-                // The new name is written to the local objects before the service is called, so
-                // both names already hold it whatever Rename returns.
+                // The service renames the profile by the name it carries; the shown name follows
+                // only when Rename succeeds, and else the old name is put back.
+                string oldName = profile.DeviceProfile.Name;
                 profile.DeviceProfile.Name = newName;
-                profile.ProfileNameLocal = newName;
                 if (cs.Rename(profile.DeviceProfile))
                 {
+                    profile.ProfileNameLocal = newName;
                     // The entry is matched by ProfileId, not by name, because the name has just
                     // changed.
                     for (int index = 0; index < GetProfileList.Count; index++)
@@ -255,6 +267,10 @@ namespace Ixtelin.Synapse3.Advanced.ViewModel
                             break;
                         }
                     }
+                }
+                else
+                {
+                    profile.DeviceProfile.Name = oldName;
                 }
             }
             GetProfileList = new ObservableCollection<RhondaProfile>(GetProfileList.OrderBy(o => o.ProfileNameLocal).ToList());
@@ -281,7 +297,7 @@ namespace Ixtelin.Synapse3.Advanced.ViewModel
 
                 // The duplicate is made from the profile selected when the task runs, which may
                 // differ from the one selected when the button was pressed.
-                Contract.Common.Profile profileSource = SelectedProfile.DeviceProfile;
+                Contract.Common.Profile profileSource = SelectedProfile?.DeviceProfile;
 
                 if (profileSource == null)
                 {
