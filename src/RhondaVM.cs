@@ -182,10 +182,9 @@ namespace Ixtelin.Synapse3.Advanced.ViewModel
                     }
                 }));
 
-                RhondaProfile profile = null;
                 ProfileControllerClient cs = new ProfileControllerClient();
 
-                profile = SelectedProfile;
+                RhondaProfile profile = SelectedProfile;
 
                 if (profile != null && cs.Delete(profile.DeviceProfile))
                 {
@@ -246,10 +245,9 @@ namespace Ixtelin.Synapse3.Advanced.ViewModel
                     return;
                 }
 
-                RhondaProfile profile = null;
                 ProfileControllerClient cs = new ProfileControllerClient();
 
-                profile = SelectedProfile;
+                RhondaProfile profile = SelectedProfile;
                 // The service renames the profile by the name it carries; the shown name follows
                 // only when Rename succeeds, and else the old name is put back.
                 string oldName = profile.DeviceProfile.Name;
