@@ -190,8 +190,8 @@ namespace Ixtelin.Synapse3.Advanced.ViewModel
                 {
                     DeviceInfo objDeviceInfo = ApplicationSetting.GetApplicationSettingInstance().CurrentDevice;
                     Contract.Common.Profile objProfile = cs.GetActiveProfileByDeviceHandle(objDeviceInfo.Handle);
-                    // The deleted profile is removed from the local list; when the service reports no
-                    // active profile with a non-empty name, nothing stays selected.
+                    // The deleted profile is removed from the local list; when the service reports
+                    // no active profile with a non-empty name, nothing stays selected.
                     if (objProfile.Name != string.Empty)
                     {
                         // The profile the service now reports as active is selected before the
